@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// Each method only activates its canvas; neither hides the other.
+/// </summary>
+public class ResultController : MonoBehaviour
+{
+    [SerializeField] private GameObject canvasWin;
+    [SerializeField] private GameObject canvasLose;
+
+    public void EnableWinResult()
+    {
+        canvasWin.SetActive(true);
+    }
+
+    public void EnableLoseResult()
+    {
+        canvasLose.SetActive(true);
+    }
+}
