@@ -4,6 +4,8 @@ namespace Unity.Multiplayer.Tools
 {
     internal static partial class NetworkSolutionInterface
     {
+        static INetworkObjectProvider m_NetworkObjectProvider;
+
         public static void SetInterface(NetworkSolutionInterfaceParameters parameters)
         {
             // A null provider is swapped for the fallback, so NetworkObjectProvider is never null

@@ -1,5 +1,4 @@
 using NUnit.Framework;
-using Unity.Multiplayer.Tools.NetworkSolutionInterface;
 
 namespace Unity.Multiplayer.Tools.Tests.Editor
 {
@@ -8,20 +7,18 @@ namespace Unity.Multiplayer.Tools.Tests.Editor
         [Test]
         public void GivenWhenSetInterfaceCalledWithNullNetworkObjectProvider_NetworkObjectProviderAccessed_ReturnsValidInstance()
         {
-            // Passing null must not leave the interface unusable; the test expects a default
+            // Passing a null provider must not leave the interface unusable; the test expects a default
             // provider to take its place.
-            Unity.Multiplayer.Tools.NetworkSolutionInterface.NetworkSolutionInterface.SetInterface(null);
+            NetworkSolutionInterface.SetInterface(new NetworkSolutionInterfaceParameters { NetworkObjectProvider = null });
 
-            var intf = Unity.Multiplayer.Tools.NetworkSolutionInterface.NetworkSolutionInterface.Instance;
+            var objs = NetworkSolutionInterface.NetworkObjectProvider;
 
-            Assert.IsTrue(intf is not null);
+            Assert.IsTrue(objs is not null);
 
-            var objs = intf.NetworkObjectProvider;
+            // A lookup must work on the default without any spawned objects present, and find nothing.
+            Assert.DoesNotThrow(() => { objs.GetNetworkObject(0); });
 
-            // Both listing calls must work on the default without any spawned objects present.
-            Assert.DoesNotThrow(() => { objs.GetAllSpawnedNetworkObjects(); });
-
-            Assert.DoesNotThrow(() => { objs.GetSelectedSpawnedNetworkObjects(); });
+            Assert.IsNull(objs.GetNetworkObject(0));
         }
     }
 }

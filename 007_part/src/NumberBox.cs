@@ -8,6 +8,8 @@ using UnityEngine.UI;
 public partial class NumberBox : MonoBehaviour
 {
     public int index;
+    // The tile's current cell, which UpdatePos keeps as it moves.
+    private int x, y;
 
     public void Init(int i, int j, int index, Sprite sprite, Action<int, int> swapFunc)
     {
@@ -23,15 +25,18 @@ public partial class NumberBox : MonoBehaviour
         }
 
         this.index= index;
+        x = i;
+        y = j;
         gameObject.name = $"Box ({index})";
         GetComponentInChildren<Image>().sprite = sprite;
-        // The listener captures the grid position given here, so later moves must not rely on i
-        // and j staying current.
-        GetComponent<Button>().onClick.AddListener(() => { swapFunc(i, j); });
+        // The listener reads the tile's current cell, so a tile that has moved reports where it is now.
+        GetComponent<Button>().onClick.AddListener(() => { swapFunc(x, y); });
     }
 
     public void UpdatePos(int i, int j)
     {
+        x = i;
+        y = j;
         StartCoroutine(Animation(i, j));
     }
 

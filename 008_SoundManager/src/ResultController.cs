@@ -7,6 +7,12 @@ public class ResultController : MonoBehaviour
 {
     [SerializeField] private GameObject canvasWin;
     [SerializeField] private GameObject canvasLose;
+    [SerializeField] private TimerController timerController;
+
+    private void Start()
+    {
+        timerController.OnTimeFinished += EnableLoseResult;
+    }
 
     public void EnableWinResult()
     {

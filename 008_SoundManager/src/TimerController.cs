@@ -31,9 +31,10 @@ public class TimerController : MonoBehaviour
             }
             else
             {
-                // Clamped because the last frame can push the time below zero; disabling here
+                // Clamped, and shown, because the last frame can push the time below zero; disabling here
                 // fires OnTimeFinished once.
                 currentTime = 0;
+                timerText.text = "00:00";
                 isEnable = false;
                 OnTimeFinished?.Invoke();
             }
