@@ -1,6 +1,5 @@
 // Stand-in for Unity's UnityEngine.Events and UnityEngine.UI: an event with listeners, a button that
 // raises its onClick when clicked, and an image that holds a sprite. Nothing is drawn.
-using System;
 
 namespace UnityEngine.Events
 {
