@@ -48,7 +48,12 @@ class RelayTimerResultTests
     public void WhenTheTimeRunsOutTheLoseCanvasShowsAtZero()
     {
         scene.relay.CreateRelay();
-        scene.Wait(GameScene.TimerSeconds + 1);
+        // No frame, the last one included, shows a negative time.
+        for (float t = 0; t < GameScene.TimerSeconds + 1; t += GameScene.Step)
+        {
+            scene.Wait(GameScene.Step);
+            StringAssert.DoesNotContain("-", scene.timerText.text);
+        }
 
         Assert.IsTrue(scene.canvasLose.activeSelf);
         Assert.IsFalse(scene.canvasWin.activeSelf);

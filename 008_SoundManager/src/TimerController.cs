@@ -25,16 +25,15 @@ public class TimerController : MonoBehaviour
         {
             if (currentTime > 0)
             {
-                currentTime -= Time.deltaTime;
+                // Clamped to 0, because the last frame can push the time below zero.
+                currentTime = Mathf.Max(currentTime - Time.deltaTime, 0);
                 // Shows whole minutes and seconds, e.g. 125.7 left shows "02:05".
                 timerText.text = Mathf.FloorToInt(currentTime / 60).ToString("00") + ":" + Mathf.FloorToInt(currentTime % 60).ToString("00");
             }
             else
             {
-                // Clamped, and shown, because the last frame can push the time below zero; disabling here
-                // fires OnTimeFinished once.
+                // Time is up; disabling here fires OnTimeFinished once.
                 currentTime = 0;
-                timerText.text = "00:00";
                 isEnable = false;
                 OnTimeFinished?.Invoke();
             }
