@@ -39,7 +39,7 @@ namespace Unity.Networking.Editor
             }
             XmlNode RoslynAnalyzerRefProjNode = RoslynAnalyzerRefNode.FirstChild.NextSibling;
             RoslynAnalyzerRefProjNode.InnerText = "Unity.Networking.Analyzer.Runtime";
-            ((XmlAttribute)RoslynAnalyzerRefNode.Attributes.Item(0)).Value = "Unity.Networking.Analyzer.Runtime";
+            RoslynAnalyzerRefNode.Attributes.Item(0).Value = "Unity.Networking.Analyzer.Runtime";
 
             // With no Analyzer entry, the reference rename alone is still returned.
             XmlNode roslynAnalyserFileParent = document.SelectSingleNode("//csls:Project[@ToolsVersion]/csls:ItemGroup/csls:Analyzer[@Include='com.unity.multiplayer-hlapi.Editor']", xmlnsm);
