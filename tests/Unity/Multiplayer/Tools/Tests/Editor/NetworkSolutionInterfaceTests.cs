@@ -11,14 +11,14 @@ namespace Unity.Multiplayer.Tools.Tests.Editor
             // provider to take its place.
             NetworkSolutionInterface.SetInterface(new NetworkSolutionInterfaceParameters { NetworkObjectProvider = null });
 
-            var objs = NetworkSolutionInterface.NetworkObjectProvider;
+            var provider = NetworkSolutionInterface.NetworkObjectProvider;
 
-            Assert.IsTrue(objs is not null);
+            Assert.IsTrue(provider is not null);
 
             // A lookup must work on the default without any spawned objects present, and find nothing.
-            Assert.DoesNotThrow(() => { objs.GetNetworkObject(0); });
+            Assert.DoesNotThrow(() => { provider.GetNetworkObject(0); });
 
-            Assert.IsNull(objs.GetNetworkObject(0));
+            Assert.IsNull(provider.GetNetworkObject(0));
         }
     }
 }
